@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class NewBehaviourScript : MonoBehaviour
+{
+    public float scrollSpeed=0.5f;
+    float offset;
+    Material mat;
+    // Start is called before the first frame update
+    void Start()
+    {
+        mat = GetComponent<Renderer>().material;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        offset+=Time.deltaTime*scrollSpeed/10;
+        mat.SetTextureOffset("_MainText",new Vector2(offset,0));
+    }
+}

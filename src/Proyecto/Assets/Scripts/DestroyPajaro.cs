@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class DestroyPajaro : MonoBehaviour
+{
+    private void OnMouseDown()
+    {
+        Destroy(gameObject);
+    }
+}
