@@ -15,6 +15,6 @@ public class NewBehaviourScript : MonoBehaviour
     void Update()
     {
         offset+=Time.deltaTime*scrollSpeed/10;
-        mat.SetTextureOffset("_MainText",new Vector2(offset,0));
+        mat.SetTextureOffset("_MainTex",new Vector2(offset,0));
     }
 }
