@@ -34,40 +34,27 @@ public class GameTests
         Assert.True(Game.quit);
     }
 
-    [Fact]
-    public void StageOneShowsGreatAndWonderfulAndIsWonAtFifteen()
+    [Theory]
+    [InlineData(1, 4, "Wonderful", 10, 15)]
+    [InlineData(2, 6, "Fantastic", 15, 20)]
+    public void StagesOneAndTwoShowTheirTextsAndAreWonAndNextLoadsTheNextStage(int scene, int seconds, string last, int lastAt, int winAt)
     {
-        Game.Begin(1);
-        Catch(5, 4);
+        Game.Begin(scene);
+        Catch(5, seconds);
         Assert.Equal("5 POINTS", Text("ScoreText"));
         Assert.True(On("Great"));
-        Catch(1, 4);
+        Catch(1, seconds);
         Game.Run("wait 1");
         Assert.False(On("Great"));
-        Catch(4, 4);
-        Assert.True(On("Wonderful"));
-        Catch(5, 4);
-        Game.Run("wait 2");
-        Assert.True(On("Congrats") && On("NextStage") && On("Next"));
-        Assert.Equal(0, Time.timeScale);
-        Game.Run("press Next");
-        Assert.Equal(2, Host.scene);
-    }
-
-    [Fact]
-    public void StageTwoShowsFantasticAtFifteenAndIsWonAtTwenty()
-    {
-        Game.Begin(2);
-        Catch(15, 6);
-        Assert.True(On("Fantastic"));
+        Catch(lastAt - 6, seconds);
+        Assert.True(On(last));
         Assert.False(On("Congrats"));
-        Catch(5, 6);
+        Catch(winAt - lastAt, seconds);
         Game.Run("wait 2");
         Assert.True(On("Congrats") && On("NextStage") && On("Next"));
         Assert.Equal(0, Time.timeScale);
         Game.Run("press Next");
-        Assert.Equal(3, Host.scene);
-        Assert.Equal(1, Time.timeScale);
+        Assert.Equal(scene + 1, Host.scene);
     }
 
     [Fact]

@@ -12,7 +12,8 @@ namespace UnityEngine
         public const float frameTime = 1f / 64;
         public static readonly List<GameObject> objects = new List<GameObject>();
         public static Action<int> buildScene;
-        public static int scene = -1, pendingScene = -1;
+        public static int scene = -1;
+        internal static int pendingScene = -1;
         static readonly List<(MonoBehaviour owner, IEnumerator routine, float due)> routines = new List<(MonoBehaviour, IEnumerator, float)>();
 
         public static void Frame()
