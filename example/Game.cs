@@ -105,7 +105,8 @@ public static class Game
 
     static GameObject Make(string name, string tag, params Type[] types)
     {
-        var obj = new GameObject(name) { tag = tag ?? "Untagged" };
+        var obj = new GameObject(name);
+        if (tag != null) obj.tag = tag;
         foreach (var type in types)
         {
             if (obj.AddComponent(type) is TextMeshProUGUI text) text.text = name;
@@ -167,11 +168,12 @@ public static class Game
         // As Unity's serializer: each public or [SerializeField] reference points at the object of its name.
         foreach (var component in Host.objects.SelectMany(o => o.components))
         {
-            foreach (var field in component.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+            foreach (var field in component.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                .Where(f => typeof(Component).IsAssignableFrom(f.FieldType) && (f.IsPublic || f.IsDefined(typeof(SerializeField)))))
             {
                 var name = field.Name switch { "rb" => "Player", "Nstage" => "NextStage", "trye" => "Try", "PanelCanvas" => "Panel", _ => field.Name };
                 var target = Host.objects.FirstOrDefault(o => o.name.Equals(name, StringComparison.OrdinalIgnoreCase));
-                if (typeof(Component).IsAssignableFrom(field.FieldType) && (field.IsPublic || field.IsDefined(typeof(SerializeField))) && target != null)
+                if (target != null)
                 {
                     field.SetValue(component, target.GetComponent(field.FieldType));
                 }
