@@ -130,7 +130,7 @@ public static class Game
     {
         if (scene == 0)
         {
-            var menu = Make("Menu", null, typeof(MenuInicial)).GetComponent<MenuInicial>();
+            var menu = Make("Menu", null, typeof(InicioUI)).GetComponent<InicioUI>();
             Make("Play", null, typeof(Button)).GetComponent<Button>().onClick = menu.jugar;
             Make("Quit", null, typeof(Button)).GetComponent<Button>().onClick = menu.salir;
             return;
@@ -141,8 +141,8 @@ public static class Game
         Make("SoundBerry", null, typeof(AudioSource));
         var ground = Make("rayad", null);
         Make("raya", null);
-        Make("Background", null, typeof(Renderer), typeof(NewBehaviourScript));
-        Make("BackgroundTop", null, typeof(Renderer), typeof(Backgroundtop));
+        Make("Background", null, typeof(Renderer), typeof(Background));
+        Make("BackgroundTop", null, typeof(Renderer), typeof(Backgroundt));
         Spawner("Berry", "berry", new[] { typeof(berry), typeof(berrydos), typeof(BerryTres) }[scene - 1], null);
         Spawner("Pajaro", "pajaro", new[] { typeof(pajaro), typeof(pajarodos), typeof(pajaroTres) }[scene - 1],
             scene == 3 ? Make("Pajaro", "pajaro", typeof(Rigidbody2D), typeof(DestroyPajaro)) : null);

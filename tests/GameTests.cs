@@ -119,6 +119,8 @@ public class GameTests
         Assert.False(On("Panel") || On("Congratulations") || On("YouAre"));
         Game.Run("wait 1");
         Assert.Equal(-2, Assert.Single(Named("Pajaro(Clone)")).position.y);
+        Game.Run("tap Pajaro");
+        Assert.Empty(Named("Pajaro"));
         Game.Run("wait 78.9");
         Assert.False(On("Panel"));
         Game.Run("wait 0.1");
@@ -128,8 +130,6 @@ public class GameTests
         Assert.All(birds, b => Assert.Equal(5, b.position.x));
         Assert.True(On("Panel") && On("Congratulations") && On("YouAre"));
         Assert.Equal(0, Time.timeScale);
-        Game.Run("tap Pajaro");
-        Assert.Empty(Named("Pajaro"));
     }
 
     [Fact]

@@ -27,7 +27,7 @@ namespace UnityEngine.SceneManagement
 
 namespace TMPro
 {
-    public class TextMeshProUGUI : Behaviour
+    public class TextMeshProUGUI : MonoBehaviour
     {
         public string text;
     }

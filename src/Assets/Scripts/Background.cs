@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class NewBehaviourScript : MonoBehaviour
+public class Background : MonoBehaviour
 {
     public float scrollSpeed=0.5f;
     float offset;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Backgroundtop : MonoBehaviour
+public class Backgroundt : MonoBehaviour
 {
     public float scrollSpeed=0.1f;
     float offset;

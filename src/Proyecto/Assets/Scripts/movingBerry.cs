@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class movingBerrt : MonoBehaviour
+public class movingBerry : MonoBehaviour
 {
     public GameObject berryq;
     // Start is called before the first frame update

@@ -22,7 +22,8 @@ public class pajaroTres : MonoBehaviour
         PanelCanvas.GetComponent<Canvas>().enabled = false;
         Congratulations.GetComponent<TextMeshProUGUI>().enabled = false;
         YouAre.GetComponent<TextMeshProUGUI>().enabled = false;
-        StartCoroutine(SpawnTimer());
+        // Runs on the win text, so the spawns and the win go on once this bird is destroyed.
+        Congratulations.StartCoroutine(SpawnTimer());
 
         pajarohue = GetComponent<Rigidbody2D>();
         pajarohue.velocity=new Vector2(-speed,0);
