@@ -2,15 +2,15 @@ using UnityEngine;
 
 public class pajaro : MonoBehaviour
 {
-    Rigidbody2D pajarohue;
+    Rigidbody2D rb;
     public GameObject pajarofly;
 
     public float speed =4.0f;
     // Start is called before the first frame update
     void Start()
     {
-        pajarohue = GetComponent<Rigidbody2D>();
-        pajarohue.velocity=new Vector2(-speed,0);
+        rb = GetComponent<Rigidbody2D>();
+        rb.velocity=new Vector2(-speed,0);
         Invoke("PajaroCreationOne",4.0f);
       
     }

@@ -6,7 +6,7 @@ using TMPro;
 
 public class pajaroTres : MonoBehaviour
 {
-    Rigidbody2D pajarohue;
+    Rigidbody2D rb;
     public GameObject pajarofly;
     protected float Timer ;
     float progress = 0;
@@ -25,8 +25,8 @@ public class pajaroTres : MonoBehaviour
         // Runs on the win text, so the spawns and the win go on once this bird is destroyed.
         Congratulations.StartCoroutine(SpawnTimer());
 
-        pajarohue = GetComponent<Rigidbody2D>();
-        pajarohue.velocity=new Vector2(-speed,0);
+        rb = GetComponent<Rigidbody2D>();
+        rb.velocity=new Vector2(-speed,0);
 
     }
 

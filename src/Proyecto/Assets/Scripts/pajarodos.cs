@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class pajarodos : MonoBehaviour
 {
-    Rigidbody2D pajarohue;
+    Rigidbody2D rb;
     public GameObject pajaroflydosk;
 
     public float speedy =4.0f;
@@ -10,8 +10,8 @@ public class pajarodos : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        pajarohue = GetComponent<Rigidbody2D>();
-        pajarohue.velocity=new Vector2(-speedy,0);
+        rb = GetComponent<Rigidbody2D>();
+        rb.velocity=new Vector2(-speedy,0);
         Invoke("PajaroCreationOne",6.0f);
       
     }
