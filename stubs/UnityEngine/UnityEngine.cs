@@ -154,8 +154,6 @@ namespace UnityEngine
         static readonly System.Random random = new System.Random();
 
         public static float Range(float a, float b) => a + (float)random.NextDouble() * (b - a);
-
-        public static int Range(int a, int b) => Math.Min(a, b) + random.Next(Math.Abs(b - a));
     }
 
     public static class Application

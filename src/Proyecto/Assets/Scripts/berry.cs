@@ -21,8 +21,6 @@ public class berry : MonoBehaviour
 
     void BerryCreation()
     {
-        int x = Random.Range(5, 10);
-        int y = Random.Range(2, -5);
             Instantiate(berryq, new Vector2(15f, 2.5f), Quaternion.identity);
     }
 

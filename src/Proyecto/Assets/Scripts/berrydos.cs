@@ -19,8 +19,6 @@ public class berrydos : MonoBehaviour
 
     void BerryCreation()
     {
-        int x = Random.Range(5, 10);
-        int y = Random.Range(2, -5);
             Instantiate(berrydosk, new Vector2(15f, 1.5f), Quaternion.identity);
     }
     // Update is called once per frame

@@ -48,22 +48,18 @@ public class pajaroTres : MonoBehaviour
             }
                 if (progress == 10.0f)
             {
-                float numx = Random.Range(1.0f, -4.0f);
                 Instantiate(pajarofly, new Vector2(5f, -4f), Quaternion.identity);
             }
                 if (progress == 20.0f)
             {
-                float numx = Random.Range(1.0f, -4.0f);
                 Instantiate(pajarofly, new Vector2(5f, 0f), Quaternion.identity);
             }
             if (progress == 30.0f)
             {
-                float numx = Random.Range(1.0f, -4.0f);
                 Instantiate(pajarofly, new Vector2(5f, 2f), Quaternion.identity);
             }
             if (progress == 40.0f)
             {
-                float numx = Random.Range(1.0f, -4.0f);
                 Instantiate(pajarofly, new Vector2(5f, 4f), Quaternion.identity);
             }
             
