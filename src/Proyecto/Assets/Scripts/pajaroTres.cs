@@ -65,8 +65,8 @@ public class pajaroTres : MonoBehaviour
             
             if (progress == 60.0f)
             {
-                float numx = Random.Range(1.0f, -4.0f);
-                Instantiate(pajarofly, new Vector2(5f, numx), Quaternion.identity);
+                float numy = Random.Range(1.0f, -4.0f);
+                Instantiate(pajarofly, new Vector2(5f, numy), Quaternion.identity);
             }
              if (progress == 80.0f)
             {
