@@ -34,8 +34,8 @@ public class tree : MonoBehaviour
         }
     }
 
-    void OnCollisionExit2D(Collision2D Collider){
-        if(Collider.gameObject.name=="rayad"){
+    void OnCollisionExit2D(Collision2D collision){
+        if(collision.gameObject.name=="rayad"){
             jumping=false;
         }
     }
